@@ -76,12 +76,9 @@ namespace Undying
         {
             List<ItemMaterial> result = new List<ItemMaterial>();
             foreach (var material in upgradeMaterials) {
-                int infinityMatCount = 0;
-                int count = material.count + infinityMatCount;
-
                 ItemMaterial newMaterial = new ItemMaterial() {
                     itemId = material.itemId,
-                    count = count
+                    count = material.count
                 };
 
                 result.Add(newMaterial);
@@ -95,13 +92,9 @@ namespace Undying
             List<ItemMaterial> result = new List<ItemMaterial>();
 
             foreach (var material in downgradeMaterials) {
-                int infinityMatCount = 0;
-
-                int count = material.count + infinityMatCount;
-
                 ItemMaterial newMaterial = new ItemMaterial() {
                     itemId = material.itemId,
-                    count = count
+                    count = material.count
                 };
 
                 result.Add(newMaterial);

@@ -79,13 +79,9 @@ namespace Undying
 		{
 			List<ItemMaterial> result = new List<ItemMaterial>();
 			foreach (var material in _downgradeMats) {
-				int infinityMatCount = 0;
-
-				int count = material.count + infinityMatCount;
-
 				ItemMaterial newMaterial = new ItemMaterial() {
 					itemId = material.itemId,
-					count = count
+					count = material.count
 				};
 
 				result.Add(newMaterial);
